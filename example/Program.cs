@@ -75,7 +75,7 @@ public static class Program
 		else if (words[0] == "scene" && words.Length == 2)
 			Open(words[1]);
 		else
-			Console.WriteLine("can't read: " + line + (words.Length > 1 && target == null ? " (no object " + words[1] + ")" : ""));
+			Console.WriteLine("can't read: " + line + (words.Length > 1 && (target == null || !target.activeInHierarchy) ? " (no active object " + words[1] + ")" : ""));
 	}
 
 	/// <summary>The active object of that name, else the active one of that tag, else one that is hidden.</summary>

@@ -100,7 +100,7 @@ public static class Scenes
 		ModeSelection mode = modes.AddComponent<ModeSelection>();
 		mode.CareerModeButton = DialogButton("CareerModeButton", -3, 0, modes);
 		mode.FreeModeButton = DialogButton("FreeModeButton", 3, 0, modes);
-		mode.BackButton = DialogButton("BackButton", 0, -4, modes);
+		mode.BackButton = DialogButton("ModeBackButton", 0, -4, modes);
 
 		GameObject screen = Make("CarSelection", 0, 0, 0);
 		CarSelectionScript select = screen.AddComponent<CarSelectionScript>();

@@ -67,6 +67,11 @@ namespace UnityEngine
 			queuedTap = null;
 			queuedKey = KeyCode.None;
 
+			foreach (AudioSource a in All().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<AudioSource>()).Where(a => !a.awoken))
+			{
+				a.awoken = true;
+				if (a.playOnAwake) a.Play();
+			}
 			List<MonoBehaviour> behaviours = Behaviours().ToList();
 			foreach (MonoBehaviour b in behaviours)
 				if (!b.awoken && b.gameObject.activeInHierarchy) Wake(b);

@@ -174,7 +174,10 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public bool loop, playOnAwake;
+		public bool loop;
+		/// <summary>As in Unity, a source plays from the first frame its object is active, unless this is cleared.</summary>
+		public bool playOnAwake = true;
+		internal bool awoken;
 		public AudioRolloffMode rolloffMode;
 		public float maxDistance;
 		public bool isPlaying { get; private set; }
