@@ -71,6 +71,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					// TimeForWave is static, so the value set here carries into the level scene
 					// that loads next.
 					Constants.TimeForWave = 60f;
+					Constants.LevelCount = 1;
 					Application.LoadLevel("NC_Level_1");
 				}
 				if(hit.collider.tag == "Level2")
@@ -78,6 +79,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave = 50f;
+					Constants.LevelCount = 2;
 					Application.LoadLevel("NC_Level_2");
 				}
 				if(hit.collider.tag == "Level3")
@@ -85,6 +87,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave =45f;
+					Constants.LevelCount = 3;
 			Application.LoadLevel("NC_Level_3");
 
 				}
@@ -93,6 +96,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave = 60f;
+					Constants.LevelCount = 4;
 			Application.LoadLevel("NC_Level_4");
 					
 				}
@@ -101,6 +105,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave = 50f;
+					Constants.LevelCount = 5;
 					Application.LoadLevel("NC_Level_5");
 				}
 				if(hit.collider.tag == "Level6")
@@ -108,6 +113,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave = 60f;
+					Constants.LevelCount = 6;
 					Application.LoadLevel("NC_Level_6");
 				}
 				if(hit.collider.tag == "Level7")
@@ -115,6 +121,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave = 70f;
+					Constants.LevelCount = 7;
 					Application.LoadLevel("NC_Level_7");
 				}
 				if(hit.collider.tag == "Level8")
@@ -122,6 +129,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave = 70f;
+					Constants.LevelCount = 8;
 					Application.LoadLevel("NC_Level_8");
 				}
 				if(hit.collider.tag == "Level9")
@@ -129,6 +137,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave = 90f;
+					Constants.LevelCount = 9;
 					Application.LoadLevel("NC_Level_9");
 				}
 				if(hit.collider.tag == "Level10")
@@ -136,6 +145,7 @@ public class ChangeMissionScript : MonoBehaviour {
 					
 					ShowLoading();
 					Constants.TimeForWave = 90f;
+					Constants.LevelCount = 10;
 					Application.LoadLevel("NC_Level_10");
 				}
 				

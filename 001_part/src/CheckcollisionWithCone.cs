@@ -16,8 +16,8 @@ public class CheckCollisionWithCone : MonoBehaviour {
 	/// </summary>
 	void OnCollisionEnter(Collision collision) {
 		if(collision.collider.tag == "cone"){
-			
-			
+			// Hitting a cone ends the game.
+			Constants.isGameOver = true;
 		}
 	}
 }
