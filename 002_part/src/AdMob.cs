@@ -34,6 +34,8 @@ public class AdMob : MonoBehaviour {
 				Debug.Log ("Initializing AdMob");
 				admobClass = new AndroidJavaClass ("com.google.ads.admob.AdMob");
 				admobObject = admobClass.CallStatic<AndroidJavaObject> ("instance");
+				// The pause interstitial is shown through the same plugin object.
+				admobObject1 = admobObject;
 				admobObject.Call ("Initialize", AdNetworkID_Android.AD_MOB_ID, AdNetworkID_Android.AD_MOB_INTERSTITIAL_ID, false);
 				// Debug mode is switched on at every setup.
 				SetDebuggable (true);
