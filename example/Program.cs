@@ -11,6 +11,16 @@ public static class Program
 {
 	static bool loaded;
 
+	static Program()
+	{
+		Engine.SceneBuilder = name =>
+		{
+			loaded = true;
+			Console.WriteLine("== scene " + name + " ==");
+			Scenes.Build(name);
+		};
+	}
+
 	public static void Main(string[] args)
 	{
 		if (args.Contains("--android"))
@@ -24,12 +34,6 @@ public static class Program
 	/// <summary>Loads a scene and runs its first frame, so that its scripts have started.</summary>
 	public static void Open(string scene)
 	{
-		Engine.SceneBuilder = name =>
-		{
-			loaded = true;
-			Console.WriteLine("== scene " + name + " ==");
-			Scenes.Build(name);
-		};
 		Engine.Load(scene);
 		Engine.Frame();
 	}

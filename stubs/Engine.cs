@@ -12,7 +12,7 @@ namespace UnityEngine
 	{
 		/// <summary>Game time that one frame adds, in seconds.</summary>
 		public const float Step = 0.02f;
-		public static float time;
+		internal static float time;
 		/// <summary>Asked to build a scene once its name is loaded; the old scene's objects are gone by then.</summary>
 		public static Action<string> SceneBuilder;
 		/// <summary>Set when the game quits.</summary>
@@ -117,11 +117,7 @@ namespace UnityEngine
 				for (int i = 0; i < t.childCount; i++) open.Push(t.GetChild(i));
 			}
 			foreach (MonoBehaviour b in woken)
-			{
-				if (!b.awoken) Call(b, "Awake", null);
-				b.awoken = true;
-				Call(b, "OnEnable", null);
-			}
+				if (b.awoken) Call(b, "OnEnable", null); else Wake(b);
 		}
 
 		static void Wake(MonoBehaviour b)
