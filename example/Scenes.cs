@@ -173,10 +173,10 @@ public static class Scenes
 		stat.AddComponent<MissionStatDialog>().objectiveSoundClip = new AudioClip();
 		GameObject current = Make("CurrentObjectiveSprite", 0, 0, 0, stat);
 		Text("text_current", 0, 0, current);
-		Text("text_caption", 0, 1, current);
+		Text("text_caption", 0, 1, current).text = "Current Objective";
 		GameObject next = Make("NextObjectiveSprite", 0, -2, 0, stat);
 		Text("text_next", 0, 0, next);
-		Text("text_caption", 0, 1, next);
+		Text("text_caption", 0, 1, next).text = "Next Objective";
 		Make("ObjectiveTick", 3, 0, 0, stat);
 
 		GameObject objective = Make("ObjectiveDialog", 100, 90, 0, play);

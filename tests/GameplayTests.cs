@@ -67,6 +67,8 @@ public class GameplayTests : Play
 		dialog.Reset();
 		Assert.Equal(rest, Object("CurrentObjectiveSprite").transform.position);
 		Assert.False(Shown("CurrentObjectiveSprite") || Shown("ObjectiveTick"));
+		dialog.ShowCurrentObjective("Park");
+		Assert.Equal("Current Objective", Object("CurrentObjectiveSprite").transform.FindChild("text_caption").GetComponent<TextMesh>().text);
 
 		Object("ObjectiveDialog").GetComponent<ObjectiveDialog>().SetText("Drive on");
 		Assert.Equal("Drive on", Text("text_objective"));

@@ -3,8 +3,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Animated objective pop-up. The positions and scales captured in Start are the rest state that
-/// Reset restores.
+/// Animated objective pop-up. The positions, scales and caption captured in Start are the rest state
+/// that Reset restores.
 /// </summary>
 public class MissionStatDialog : MonoBehaviour
 {
@@ -21,6 +21,7 @@ public class MissionStatDialog : MonoBehaviour
 	private TextMesh text_next;
 	private TextMesh text_current_caption;
 	private TextMesh text_next_caption;
+	private string CurrentObjectiveCaptionOld;
 	public AudioClip objectiveSoundClip;
 	private AudioSource objectiveAudioSource;
 	public GameObject CurrentObjectiveText;
@@ -52,6 +53,7 @@ public class MissionStatDialog : MonoBehaviour
 		text_next = NextObjectiveSprite.transform.FindChild("text_next").GetComponent<TextMesh>();
 		text_current_caption = CurrentObjectiveSprite.transform.FindChild("text_caption").GetComponent<TextMesh>();
 		text_next_caption = NextObjectiveSprite.transform.FindChild("text_caption").GetComponent<TextMesh>();
+		CurrentObjectiveCaptionOld = text_current_caption.text;
 		
 		// Hides all three sprites, so nothing shows until a Show method runs.
 		Reset();
@@ -77,6 +79,7 @@ public class MissionStatDialog : MonoBehaviour
 		
 		TickSprite.transform.position = TickSpritePositionOld;
 		TickSprite.transform.localScale = TickSpriteScaleOld;
+		text_current_caption.text = CurrentObjectiveCaptionOld;
 		
 		TickSprite.SetActive(false);
 		CurrentObjectiveSprite.SetActive(false);

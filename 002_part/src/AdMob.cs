@@ -28,7 +28,8 @@ public class AdMob : MonoBehaviour {
 	/// </summary>
 	public static AdMob Initialize() {
 		// _instance makes the setup run once, even though both Awake and LoadAdNetworks call this.
-		if (_instance == null) {
+		// An AdMob made with new is a null MonoBehaviour to Unity's ==, so only the reference is tested.
+		if (ReferenceEquals(_instance, null)) {
 			_instance = new AdMob ();
 			if (Application.platform == RuntimePlatform.Android) {
 				Debug.Log ("Initializing AdMob");
