@@ -119,7 +119,7 @@ public class MissionStatDialog : MonoBehaviour
 	/// This 0.4 s scale calls F1. F1's move (1 s delay + 1 s) calls F2, which starts the 3 s timer,
 	/// so the event fires about 5.4 s after this call.
 	/// </summary>
-	public void ShowNextObjective(string currentObjectiveText, string NextObjectiveText)
+	public void ShowNextObjective(string currentObjectiveText, string nextObjectiveText)
 	{
 		Reset();
 		gameObject.SetActive(true);
@@ -134,7 +134,7 @@ public class MissionStatDialog : MonoBehaviour
 													"oncomplete", "F1",
 													"oncompletetarget", gameObject
 		));
-		text_next.text = NextObjectiveText;
+		text_next.text = nextObjectiveText;
 		text_current.text = currentObjectiveText;
 		objectiveAudioSource.PlayOneShot(objectiveSoundClip);
 	}

@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class Passenger : MonoBehaviour 
 {	
-	private bool starWalking;
+	private bool isWalking;
 	private bool isDropped;
 	private GameObject target;
 	
@@ -16,7 +16,7 @@ public class Passenger : MonoBehaviour
 	
 	public void Walk(GameObject target_)
 	{
-		starWalking = true;
+		isWalking = true;
 		animation.Play("Walk");
 		target = target_;
 	}
@@ -46,7 +46,7 @@ public class Passenger : MonoBehaviour
 		// Turns toward the target and moves 0.1 units per frame only while a 20-unit ray, cast
 		// from 2.5 units above the position, hits "CarCollider". Without such a hit the passenger
 		// stands still.
-		if(starWalking == true)
+		if(isWalking == true)
 		{
 			RaycastHit[] hit;
 			Vector3 offset = new Vector3(transform.position.x,transform.position.y+2.5f,
@@ -60,7 +60,7 @@ public class Passenger : MonoBehaviour
 			{
 				if(hit[i].collider.tag == "CarCollider")
 				{
-					// Within 1 unit the walk ends and starWalking is cleared, so later frames no
+					// Within 1 unit the walk ends and isWalking is cleared, so later frames no
 					// longer raise the event.
 					if(hit[i].distance > 1)
 					{
@@ -75,7 +75,7 @@ public class Passenger : MonoBehaviour
 						{							
 							OnWalkCompleteEvent(gameObject);
 						}
-						starWalking = false;
+						isWalking = false;
 					}
 				}
 			}
