@@ -127,8 +127,8 @@ public class CarSelectionScript : MonoBehaviour {
 			CarBuyButton = GameObject.Find("CarBuyButton").GetComponent<DialogButton>();
 			CarBuyButton.TouchDown_Click_Event += CarBuyButtonClick;
 			CarBuyButton.gameObject.SetActive(false);		
-			LockedDialog = GameObject.Find("LockedDialog").gameObject;
-			LockedDialogOkButton = GameObject.Find("LockedDialogOkButton").gameObject;
+			LockedDialog = GameObject.Find("LockedDialog");
+			LockedDialogOkButton = GameObject.Find("LockedDialogOkButton");
 			LockedDialogOkButton.GetComponent<DialogButton>().TouchDown_Click_Event += LockedDialogOkButton_OnClick;
 			LockedDialog.SetActive(false);
 			ButtonSoundObject = GameObject.Find("ButtonSoundObject");
@@ -240,15 +240,15 @@ public class CarSelectionScript : MonoBehaviour {
 			// Select and Back are switched off while the dialog is open, so the dialog must be
 			// closed with its OK button.
 			LockedDialog.SetActive(true);
-			((SelectButton)).GetComponent<DialogButton>().SetActive(false);
-			((BackButton)).GetComponent<DialogButton>().SetActive(false);
+			SelectButton.SetActive(false);
+			BackButton.SetActive(false);
 		}
 		public void LockedDialogOkButton_OnClick(GameObject sender)
 		{
 			ButtonSoundObject.audio.Play();
 			LockedDialog.SetActive(false);
-			((SelectButton)).GetComponent<DialogButton>().SetActive(true);
-			((BackButton)).GetComponent<DialogButton>().SetActive(true);
+			SelectButton.SetActive(true);
+			BackButton.SetActive(true);
 					}
 		public void  NextCarButton_ClickListener(GameObject sender)
 		{
@@ -312,7 +312,7 @@ public class CarSelectionScript : MonoBehaviour {
 				GameConstants.selectedCarIndex = selectedIndex;
 				// GameConstants.selectedCarIndex must be set before the scene changes, because
 				// CarsManager reads it in the next scene.
-				sceneSwitcher.LoadLevelSelectionScene(gameObject.transform.gameObject);
+				sceneSwitcher.LoadLevelSelectionScene(gameObject);
 			}
 		}
 		public void BackCarButton_ClickListener(GameObject sender)

@@ -33,8 +33,8 @@ public class ChangeMissionScript : MonoBehaviour {
 			// overlay, and child 0 gets the collider that the tap raycast needs.
 			if(i < levelsUnlocked)
 			{
-				levels.transform.GetChild(i).transform.GetChild(1).gameObject.SetActive(false);			
-				levels.transform.GetChild(i).transform.GetChild(0).gameObject.AddComponent<BoxCollider>();
+				levels.transform.GetChild(i).GetChild(1).gameObject.SetActive(false);			
+				levels.transform.GetChild(i).GetChild(0).gameObject.AddComponent<BoxCollider>();
 			}
 
 		}

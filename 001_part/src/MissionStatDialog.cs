@@ -38,7 +38,7 @@ public class MissionStatDialog : MonoBehaviour
 		
 		// The tick is found anywhere in the scene. The two objective sprites must be children of
 		// this object.
-		TickSprite = GameObject.Find("ObjectiveTick").gameObject;
+		TickSprite = GameObject.Find("ObjectiveTick");
 		CurrentObjectiveSprite = transform.FindChild("CurrentObjectiveSprite").gameObject;
 		NextObjectiveSprite = transform.FindChild("NextObjectiveSprite").gameObject;
 		

@@ -25,7 +25,7 @@ public class AdNetworkID_Android
 	/// </summary>
 	public static void LoadAdNetworks()
 	{
-		UserPrefs instance = UserPrefs.sharedInstance ();
+		UserPrefs.sharedInstance ();
 
 		if (Application.platform == RuntimePlatform.Android)
 		{
